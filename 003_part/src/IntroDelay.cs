@@ -1,0 +1,22 @@
+using UnityEngine;
+using System.Collections;
+
+public class IntroDelay : MonoBehaviour
+{
+	
+	void Awake ()
+	{
+		
+	}
+	public  GameObject HomeUI;
+	
+	/// <summary>
+	/// After ten seconds, shows HomeUI and hides this intro object.
+	/// </summary>
+	IEnumerator Wait ()
+	{
+		yield return new WaitForSeconds (10f);
+			HomeUI.SetActive (true);
+		this.gameObject.SetActive (false);
+	}
+}
