@@ -9,16 +9,6 @@ public enum GameAnalytics_Events
     
 }
 
-public enum GameAnalytics_Views
-{
-    Main_Menu,
-    Track_Selection,
-    Level_Selection,
-    Vehicle_Selection,
-    Game_Play,
-    Game_Over
-}
-
 public class GoogleAnalytics : MonoBehaviour
 {
     #region Singleton
