@@ -139,8 +139,10 @@ public class HomSceneListener : MonoBehaviour
 
 	public void ClickFeedBack ()
 	{
+		SendFeedbackMail ();
 	}
 	public static void SendFeedbackMail ()
 	{	
+		Application.OpenURL ("mailto:?subject=Feedback");
 	}
 }

@@ -112,12 +112,12 @@ public class InnerGarageListener :  MonoBehaviour {
 		PaintSelectionScrollView.SetActive(!t);
 		CarSelectionScrollView.SetActive(t);
 		sprtBgColorsBar.SetActive(!t);
-		// Always reads the colour saved under slot 0 of CURRENT_PLAYER_CAR_COLORS, whichever bike
-		// is shown.
-		ApplyColor(GameSetting.CAR_COLORS_VALUE[PlayerPrefs.GetInt(GameSetting.CURRENT_PLAYER_CAR_COLORS[0],0)]);
+		// The colour saved for the bike in the player's hands (CarId).
+		ApplyColor(GameSetting.CAR_COLORS_VALUE[PlayerPrefs.GetInt(GameSetting.CURRENT_PLAYER_CAR_COLORS[PlayerPrefs.GetInt("CarId",0)],0)]);
 	}
 
 	public void Start() {
+		checkWhichGarage();
 	}
 	
 	/// <summary>
@@ -154,11 +154,8 @@ public class InnerGarageListener :  MonoBehaviour {
 	}
 
 
-	/// <summary>
-	/// The lock test always reads entry 1 of CAR_LOCKED_KEYS, whichever bike is selected.
-	/// </summary>
 	void selectCar(){
-			if(PlayerPrefs.GetString(GameSetting.CAR_LOCKED_KEYS[1],"Nothing") == "Nothing" || PlayerPrefs.GetString(GameSetting.CAR_LOCKED_KEYS[1],"Nothing") == "Locked"){
+			if(PlayerPrefs.GetString(GameSetting.CAR_LOCKED_KEYS[carSelectionID-1],"Nothing") == "Nothing" || PlayerPrefs.GetString(GameSetting.CAR_LOCKED_KEYS[carSelectionID-1],"Nothing") == "Locked"){
 			LockButton.SetActive(true);
 		}
 		else {
@@ -450,29 +447,36 @@ public class InnerGarageListener :  MonoBehaviour {
 	void ClickColor1(){
 		carSelectionID=1;
 		ApplyColor(GameSetting.CAR_COLORS_VALUE[carSelectionID-1]);
+		PlayerPrefs.SetInt(GameSetting.CURRENT_PLAYER_CAR_COLORS[PlayerPrefs.GetInt("CarId",0)],carSelectionID-1);
 	}
 	void ClickColor2(){
 		carSelectionID=2;
 		ApplyColor(GameSetting.CAR_COLORS_VALUE[carSelectionID-1]);
+		PlayerPrefs.SetInt(GameSetting.CURRENT_PLAYER_CAR_COLORS[PlayerPrefs.GetInt("CarId",0)],carSelectionID-1);
 	}
 	void ClickColor3(){
 		carSelectionID=3;
 		ApplyColor(GameSetting.CAR_COLORS_VALUE[carSelectionID-1]);
+		PlayerPrefs.SetInt(GameSetting.CURRENT_PLAYER_CAR_COLORS[PlayerPrefs.GetInt("CarId",0)],carSelectionID-1);
 	}
 	void ClickColor4(){
 		carSelectionID=4;
 		ApplyColor(GameSetting.CAR_COLORS_VALUE[carSelectionID-1]);
+		PlayerPrefs.SetInt(GameSetting.CURRENT_PLAYER_CAR_COLORS[PlayerPrefs.GetInt("CarId",0)],carSelectionID-1);
 	}
 	void ClickColor5(){
 		carSelectionID=5;
 		ApplyColor(GameSetting.CAR_COLORS_VALUE[carSelectionID-1]);
+		PlayerPrefs.SetInt(GameSetting.CURRENT_PLAYER_CAR_COLORS[PlayerPrefs.GetInt("CarId",0)],carSelectionID-1);
 	}
 	void ClickColor6(){
 		carSelectionID=6;
 		ApplyColor(GameSetting.CAR_COLORS_VALUE[carSelectionID-1]);
+		PlayerPrefs.SetInt(GameSetting.CURRENT_PLAYER_CAR_COLORS[PlayerPrefs.GetInt("CarId",0)],carSelectionID-1);
 	}
 	void ClickColor7(){
 		carSelectionID=7;
 		ApplyColor(GameSetting.CAR_COLORS_VALUE[carSelectionID-1]);
+		PlayerPrefs.SetInt(GameSetting.CURRENT_PLAYER_CAR_COLORS[PlayerPrefs.GetInt("CarId",0)],carSelectionID-1);
 	}
 }

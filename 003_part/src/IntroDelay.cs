@@ -6,7 +6,7 @@ public class IntroDelay : MonoBehaviour
 	
 	void Awake ()
 	{
-		
+		StartCoroutine (Wait ());
 	}
 	public  GameObject HomeUI;
 	
