@@ -67,10 +67,6 @@ public class RaceManager : MonoBehaviour
                     tmpCarPos++;
                     if(tmpCarPos > 5)
                         tmpCarPos = 5;
-                }   else if ((playerDist > tmpCarDist) || (playerLap >= lapCounter)){
-                    tmpCarPos --;
-                    if(tmpCarPos < 1)
-                        tmpCarPos = 1;
                 }
             }
 
