@@ -46,8 +46,7 @@ namespace UnityEngine
 		{
 			if (!obj) return;
 			obj.destroyed = true;
-			GameObject go = obj as GameObject;
-			if (go != null)
+			if (obj is GameObject go)
 			{
 				foreach (Transform child in go.transform.children.ToArray()) DestroyImmediate(child.gameObject);
 				foreach (Component c in go.components) c.destroyed = true;
