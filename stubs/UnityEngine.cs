@@ -296,20 +296,16 @@ namespace UnityEngine
 
 		static bool Running(MonoBehaviour b) { return b && b.enabled && b.gameObject.activeInHierarchy; }
 
-		static void Call(MonoBehaviour b, string message)
+		/// <summary>An engine message: scripts without the method are passed over.</summary>
+		static void Call(MonoBehaviour b, string message, params object[] args)
 		{
-			MethodInfo m = Method(b, message, 0);
-			if (b && m != null) Invoke(b, m, null);
+			MethodInfo m = Method(b, message, args.Length);
+			if (b && m != null) Invoke(b, m, args);
 		}
 
-		/// <summary>An engine message: scripts without the method are passed over.</summary>
 		internal static void Call(GameObject go, string message, params object[] args)
 		{
-			foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>())
-			{
-				MethodInfo m = Method(b, message, args.Length);
-				if (b && m != null) Invoke(b, m, args);
-			}
+			foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>()) Call(b, message, args);
 		}
 
 		internal static MethodInfo Method(MonoBehaviour b, string name, int parameters)
