@@ -119,6 +119,19 @@ public class GarageTests : SceneTest
 	}
 
 	[Fact]
+	public void DoneClosesTheUnlockPopupAndASecondUnlockPaysFromWhatIsLeft()
+	{
+		Balance("400000", "150");
+		GameObject garage = Play("innergarage", "OnClickItem5", "OnClickUnLock", "ClickDone");
+		Assert.False(Shown("MessageBox"));
+		Assert.Equal("60", Text("lblPlayerTickets"));
+		Scenes.Send(garage, "OnClickItem6");
+		Scenes.Send(garage, "OnClickUnLock");
+		Assert.Equal("60", PlayerPrefs.GetString(GameSetting.PLAYER_TICKETS_KEY));
+		Assert.NotEqual(GameSetting.UNLOCKED_KEY, PlayerPrefs.GetString(GameSetting.CAR_LOCKED_KEYS[5]));
+	}
+
+	[Fact]
 	public void AnOwnedBikeGoesToRace()
 	{
 		Play("innergarage", "OnClickItem2", "OnClickGoRace");

@@ -34,7 +34,6 @@ public class GoogleAnalytics : MonoBehaviour
                     GameObject instance = new GameObject( "_googleAnalytics" );
                     DontDestroyOnLoad( instance );
                     _instance = instance.AddComponent<GoogleAnalytics>( );
-                    _instance.Instantiate( );
                 }
             }
             return _instance;

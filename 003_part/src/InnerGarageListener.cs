@@ -121,11 +121,12 @@ public class InnerGarageListener :  MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Restores the car hidden by OnClickGoRace; car is only set there, so it is null until that
-	/// has run.
+	/// Restores the car hidden by OnClickGoRace; car is only set there, so before that there is
+	/// none to restore.
 	/// </summary>
 	public void ClickDone(){
 		Debug.Log("done called********");
+	if(car)
 	car.SetActive(true);
 	MessageBox.SetActive(false);
 	Destroy(MessageBox.GetComponent<TweenScale>());
@@ -382,6 +383,7 @@ public class InnerGarageListener :  MonoBehaviour {
 		tickets = tickets - GameSetting.CAR_TICKETS_VALue[i];
 		PlayerPrefs.SetString(GameSetting.PLAYER_COINS_KEY,coins.ToString());
 		PlayerPrefs.SetString(GameSetting.PLAYER_TICKETS_KEY,tickets.ToString());
+		lblPlayerTickets.text = tickets.ToString();
 		PlayerPrefs.SetString(GameSetting.CAR_LOCKED_KEYS[i],GameSetting.UNLOCKED_KEY);
 
 		
