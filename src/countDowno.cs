@@ -29,7 +29,7 @@
 	}
 	public virtual void Start() {
 		// GamePLayUI has to sit on this same GameObject.
-		gplayUIScript = (global::GamePLayUI) ((UnityEngine.Component) ((UnityEngine.Component) transform) .GetComponent(typeof(GamePLayUI)) ) ;
+		gplayUIScript = (GamePLayUI) transform.GetComponent(typeof(GamePLayUI)) ;
 		loadPlayerCar() ;
 		// The player car is loaded before the coroutine starts, so car is already set when the
 		// camera is pointed at it.
@@ -39,13 +39,11 @@
 		// The stored CarId counts from 0 and the prefab names count from 1, so CarId 0 loads
 		// "Prefabs/Motorbike1".
 		int playerCarId = 1 + UnityEngine.PlayerPrefs.GetInt("CarId", 0)  ;
-		UnityEngine.Debug.Log((Boo.Lang.Runtime.RuntimeServices.op_Addition("Prefabs/PlayerCar", playerCarId) as string) ) ;
-		UnityEngine.GameObject loadcar = UnityEngine.Resources.Load((Boo.Lang.Runtime.RuntimeServices.op_Addition("Prefabs/Motorbike", playerCarId) as string)) as UnityEngine.GameObject ;
+		UnityEngine.Debug.Log("Prefabs/PlayerCar" + playerCarId) ;
+		UnityEngine.GameObject loadcar = UnityEngine.Resources.Load("Prefabs/Motorbike" + playerCarId) as UnityEngine.GameObject ;
 		// The car spawns at the position and rotation saved in the prefab itself, not at a spawn
 		// point.
-		UnityEngine.GameObject players = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(loadcar, loadcar.transform.position, loadcar.transform.rotation) ;
-		UnityEngine.GameObject carBody = (UnityEngine.GameObject) UnityEngine.GameObject.FindGameObjectWithTag("playerBody") as UnityEngine.GameObject ;
-		car = players ;
+		car = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(loadcar, loadcar.transform.position, loadcar.transform.rotation) ;
 	}
 	public virtual System.Collections.IEnumerator StartRace() {
 		UnityEngine.GameObject AiCar1 = UnityEngine.GameObject.FindGameObjectWithTag("aicar") ;
@@ -104,83 +102,39 @@
 		// This turns on every MonoBehaviour on each opponent, including any left disabled by other
 		// code.
 		scripts = AiCar1.GetComponents<UnityEngine.MonoBehaviour>() ;
+		foreach(UnityEngine.MonoBehaviour script in scripts)
 		{
-			UnityEngine.MonoBehaviour item_ = null ;
-			UnityEngine.MonoBehaviour[] item_enumerable_ = scripts;
-			for(int item_enumerator_ = 0; item_enumerator_ < item_enumerable_.Length; item_enumerator_ ++)
-			{
-				item_ = ((UnityEngine.MonoBehaviour) item_enumerable_[item_enumerator_]);
-				{
-					item_.enabled = true;
-				}
-			}
+			script.enabled = true;
 		}
 		scripts = AiCar2.GetComponents<UnityEngine.MonoBehaviour>() ;
+		foreach(UnityEngine.MonoBehaviour script in scripts)
 		{
-			UnityEngine.MonoBehaviour item__ = null ;
-			UnityEngine.MonoBehaviour[] item_enumerable__ = scripts;
-			for(int item_enumerator__ = 0; item_enumerator__ < item_enumerable__.Length; item_enumerator__ ++)
-			{
-				item__ = ((UnityEngine.MonoBehaviour) item_enumerable__[item_enumerator__]);
-				{
-					item__.enabled = true;
-				}
-			}
+			script.enabled = true;
 		}
 		scripts = AiCar3.GetComponents<UnityEngine.MonoBehaviour>() ;
+		foreach(UnityEngine.MonoBehaviour script in scripts)
 		{
-			UnityEngine.MonoBehaviour item___ = null ;
-			UnityEngine.MonoBehaviour[] item_enumerable___ = scripts;
-			for(int item_enumerator___ = 0; item_enumerator___ < item_enumerable___.Length; item_enumerator___ ++)
-			{
-				item___ = ((UnityEngine.MonoBehaviour) item_enumerable___[item_enumerator___]);
-				{
-					item___.enabled = true;
-				}
-			}
+			script.enabled = true;
 		}
 		scripts = AiCar4.GetComponents<UnityEngine.MonoBehaviour>() ;
+		foreach(UnityEngine.MonoBehaviour script in scripts)
 		{
-			UnityEngine.MonoBehaviour item____ = null ;
-			UnityEngine.MonoBehaviour[] item_enumerable____ = scripts;
-			for(int item_enumerator____ = 0; item_enumerator____ < item_enumerable____.Length; item_enumerator____ ++)
-			{
-				item____ = ((UnityEngine.MonoBehaviour) item_enumerable____[item_enumerator____]);
-				{
-					item____.enabled = true;
-				}
-			}
+			script.enabled = true;
 		}
 		// FindGameObjectWithTag returns only one active object, so only the first tagged traffic
 		// or truck object is started.
 		scripts = UnityEngine.GameObject.FindGameObjectWithTag("traffic").GetComponents<UnityEngine.MonoBehaviour>() ;
+		foreach(UnityEngine.MonoBehaviour script in scripts)
 		{
-			UnityEngine.MonoBehaviour item_____ = null ;
-			UnityEngine.MonoBehaviour[] item_enumerable_____ = scripts;
-			for(int item_enumerator_____ = 0; item_enumerator_____ < item_enumerable_____.Length; item_enumerator_____ ++)
-			{
-				item_____ = ((UnityEngine.MonoBehaviour) item_enumerable_____[item_enumerator_____]);
-				{
-					item_____.enabled = true;
-				}
-			}
+			script.enabled = true;
 		}
 		scripts = UnityEngine.GameObject.FindGameObjectWithTag("truck").GetComponents<UnityEngine.MonoBehaviour>() ;
+		foreach(UnityEngine.MonoBehaviour script in scripts)
 		{
-			UnityEngine.MonoBehaviour item______ = null ;
-			UnityEngine.MonoBehaviour[] item_enumerable______ = scripts;
-			for(int item_enumerator______ = 0; item_enumerator______ < item_enumerable______.Length; item_enumerator______ ++)
-			{
-				item______ = ((UnityEngine.MonoBehaviour) item_enumerable______[item_enumerator______]);
-				{
-					item______.enabled = true;
-				}
-			}
+			script.enabled = true;
 		}
 		// change target camera
 		((CarCameraScript) UnityEngine.GameObject.FindGameObjectWithTag("MainCamera").GetComponent(typeof(CarCameraScript)) ).car = car .transform.GetChild(0) ;
 		((CarCameraScript) UnityEngine.GameObject.FindGameObjectWithTag("MainCamera").GetComponent(typeof(CarCameraScript)) ).carObj = car ;
-	}
-	public virtual void Main() {
 	}
 }
