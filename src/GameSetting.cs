@@ -66,8 +66,7 @@ public class GameSetting:MonoBehaviour
         "7th button",
     };
     /// <summary>
-    /// Fuel cap. InitializeTopMenu scales its slider by a literal 10, so changing this alone skews
-    /// the bar.
+    /// Fuel cap; InitializeTopMenu's fuel slider is full at this value.
     /// </summary>
     public static int TOTAL_FUEL = 10;
     public static string TOTAL_FUEL_KEY = "total fuel";

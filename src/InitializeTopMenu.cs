@@ -21,8 +21,8 @@ public class InitializeTopMenu : MonoBehaviour {
 		}
 		
 		// Maps 0–10 fuel onto 0–1, e.g. 6 fuel gives 0.6.
-		fuelSlider.sliderValue = (float)fuel / 10f;
-		lblPlayerCoins.text = PlayerPrefs.GetString(GameSetting.PLAYER_COINS_KEY, "1500");
+		fuelSlider.sliderValue = (float)fuel / GameSetting.TOTAL_FUEL;
+		lblPlayerCoins.text = PlayerPrefs.GetString(GameSetting.PLAYER_COINS_KEY, GameSetting.PLAYER_COINS);
 		lblPlayerTickets.text = PlayerPrefs.GetString(GameSetting.PLAYER_TICKETS_KEY, "nothing");
 		if(lblPlayerTickets.text == "nothing")
 			{
@@ -50,7 +50,7 @@ public class InitializeTopMenu : MonoBehaviour {
 			if(temp == "nothing")
 				{
 				// On first run the bonus is added to this default, giving 3000 coins.
-				temp = "1500";
+				temp = GameSetting.PLAYER_COINS;
 			
 			}
 			int playerCoins = int.Parse(temp);
