@@ -35,13 +35,9 @@ public class InitializeTopMenu : MonoBehaviour {
 		int bonus = 1500;
 		int todayDay = System.DateTime.Now.Day;
 		int todayMonth = System.DateTime.Now.Month;
-		int todayYear = System.DateTime.Now.Year;
 		int lastDay = PlayerPrefs.GetInt(GameSetting.DAY_KEY, 0);
 		int lastMonth = PlayerPrefs.GetInt(GameSetting.MONTH_KEY, 0);
 		int todayHour = System.DateTime.Now.Hour;
-		int todayMinute = System.DateTime.Now.Minute;
-		int todaySecond = System.DateTime.Now.Second;
-		int lastMinute = PlayerPrefs.GetInt(GameSetting.MIN_KEY,0);
 		int lastHour = PlayerPrefs.GetInt(GameSetting.HOUR_KEY,0);
 		// Treats the date as a new day if the month changed, the day increased, or no day has been
 		// stored yet.

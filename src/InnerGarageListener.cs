@@ -51,7 +51,6 @@ public class InnerGarageListener :  MonoBehaviour {
 	/// bought.
 	/// </summary>
 	private void unlockcars(){
-		string[] CAR_LOCKED_KEYS = {"LEVEL1_LOCKED","LEVEL2_LOCKED","LEVEL3_LOCKED","LEVEL4_LOCKED","LEVEL5_LOCKED","LEVEL6_LOCKED","LEVEL7_LOCKED","LEVEL8_LOCKED","LEVEL9_LOCKED","LEVEL10_LOCKED"};
 		PlayerPrefs.SetString(GameSetting.CAR_LOCKED_KEYS[1],GameSetting.UNLOCKED_KEY);
 		PlayerPrefs.SetString(GameSetting.CAR_LOCKED_KEYS[2],GameSetting.UNLOCKED_KEY);
 		PlayerPrefs.SetString(GameSetting.CAR_LOCKED_KEYS[3],GameSetting.UNLOCKED_KEY);
@@ -108,10 +107,10 @@ public class InnerGarageListener :  MonoBehaviour {
 		
 	}
 	
-	void enableCarPaintGarge(bool t){
-		PaintSelectionScrollView.SetActive(!t);
-		CarSelectionScrollView.SetActive(t);
-		sprtBgColorsBar.SetActive(!t);
+	void enableCarPaintGarge(bool carGarage){
+		PaintSelectionScrollView.SetActive(!carGarage);
+		CarSelectionScrollView.SetActive(carGarage);
+		sprtBgColorsBar.SetActive(!carGarage);
 		// The colour saved for the bike in the player's hands (CarId).
 		ApplyColor(GameSetting.CAR_COLORS_VALUE[PlayerPrefs.GetInt(GameSetting.CURRENT_PLAYER_CAR_COLORS[PlayerPrefs.GetInt("CarId",0)],0)]);
 	}
@@ -351,8 +350,7 @@ public class InnerGarageListener :  MonoBehaviour {
 	void unLockAllCars(){
 
 		
-		// Entries 0 to 4 of CAR_LOCKED_KEYS are set to the literal "UnLocked", which may differ
-		// from GameSetting.UNLOCKED_KEY.
+		// Entries 0 to 4 of CAR_LOCKED_KEYS are set to "UnLocked", GameSetting.UNLOCKED_KEY's value.
 		if(PlayerPrefs.GetString(GameSetting.CAR_LOCKED_KEYS[3])!= GameSetting.UNLOCKED_KEY)	{
 				popUpMesaage("Thank you for\npurches.\nYou have\nsucccesfully\nunlocked all\nthe cars. ");}
 				

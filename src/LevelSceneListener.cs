@@ -32,8 +32,6 @@ public class LevelSceneListener : MonoBehaviour {
 		
 		}
 
-		int id = PlayerPrefs.GetInt("CarId",0);
-
 		// A missing environment key counts as city.
 		if(PlayerPrefs.GetString("enivirement","nothing") == "hill"){
 			levelUnlockHill();
